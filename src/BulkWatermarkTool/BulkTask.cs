@@ -1,0 +1,8 @@
+namespace BulkWatermarkTool
+{
+    enum BulkTask : int
+    {
+        ScanFolders,
+        BulkWatermark
+    };
+}

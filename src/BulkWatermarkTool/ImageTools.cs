@@ -1,0 +1,15 @@
+using System.Drawing.Imaging;
+using System.IO.Ports;
+
+namespace BulkWatermarkTool
+{
+    /// <summary>
+    /// Has no members, and constructing it does nothing.
+    /// </summary>
+    class ImageTools
+    {
+        public ImageTools()
+        {
+        }
+    }
+}

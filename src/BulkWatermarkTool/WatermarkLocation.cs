@@ -1,0 +1,11 @@
+namespace BulkWatermarkTool
+{
+    public enum WatermarkLocation : int
+    {
+        UpperLeft,
+        UpperRight,
+        LowerLeft,
+        LowerRight,
+        Center
+    };
+}

@@ -1,0 +1,8 @@
+namespace BulkWatermarkTool
+{
+    public enum WatermarkType : int
+    {
+        Text,
+        Image
+    };
+}

@@ -1,0 +1,9 @@
+namespace BulkWatermarkTool
+{
+    public enum WatermarkUnits : int
+    {
+        Percent,
+        Pixel,
+        Point
+    }
+}
