@@ -9,7 +9,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Threading;
 using System.Linq;
-using BulkWatermarkTool.ProductManagement;
+using ProductManagement;
 using System.ServiceModel;
 
 namespace BulkWatermarkTool
@@ -1210,7 +1210,7 @@ namespace BulkWatermarkTool
             }
             catch (Exception ex)
             {
-                NewError("Exception in baseFontSize_Scroll(): " + ex.Message);
+                NewError("Exception in GoProductLink(): " + ex.Message);
             }
 
         }
@@ -1456,7 +1456,7 @@ namespace BulkWatermarkTool
                 }
 
                 //dont create out folder above input folder
-                if (_profiles.DefaultProfile.OutputPath.ToLower().Contains(_profiles.DefaultProfile.InputPath.ToLower() + "\\"))
+                if (_profiles.DefaultProfile.OutputPath.ToLower().Contains(_profiles.DefaultProfile.InputPath.ToLower() + Path.DirectorySeparatorChar))
                 {
                     //error
                     message = "Output folder cannot be contained within input folder structure";

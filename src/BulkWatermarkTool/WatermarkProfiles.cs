@@ -542,9 +542,9 @@ namespace BulkWatermarkTool
             WatermarkLocation loc = WatermarkLocation.UpperLeft;
             try
             {
-                // Only the enum values 0 through 3 are tried; a name outside them, or "", falls
-                // back to UpperLeft.
-                for (int i = 0; i < 4; i++)
+                // Every enum value, Center included, is tried; any other name, or "", falls back
+                // to UpperLeft.
+                for (int i = 0; i <= (int)WatermarkLocation.Center; i++)
                 {
                     WatermarkLocation checkLoc = (WatermarkLocation)i;
                     if (checkLoc.ToString() == val)

@@ -474,12 +474,9 @@ namespace FileEncryptionUtilities
                     repFile.GenerateKey(KeySize);
                     repFile.GenerateGuid();
 
-                    // if the folder is nested, try to retrieve that as well and store it as "Folder"
+                    // store the file's folder, without any drive, as "Folder"
                     string[] subfolders = fileInfo.DirectoryName.Split(':');
-                    if (subfolders.Length > 1)
-                    {
-                        repFile.Properties.Add("Folder", subfolders[1]);
-                    }
+                    repFile.Properties.Add("Folder", subfolders[subfolders.Length - 1]);
 
                 }
 

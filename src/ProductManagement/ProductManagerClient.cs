@@ -24,6 +24,7 @@ namespace ProductManagement
         public ProductLicense License;
         public List<string> Errors = new List<string>();
         public ServerLinks Links = new ServerLinks();
+        public string LinksUrl = System.Configuration.ConfigurationManager.AppSettings["LinksUrl"];
 
         public string Version = "";
         public string Product = "";
@@ -426,7 +427,7 @@ namespace ProductManagement
                 Links = links;
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load("http://www.drarezo.com/Links.xml");
+                doc.Load(LinksUrl);
                 foreach (XmlNode node in doc.DocumentElement.ChildNodes)
                 {
                     if (node.Name == "settings")
