@@ -139,10 +139,12 @@ namespace BulkWatermarkTool
 
                 ColorMatrix matrix = new ColorMatrix();
                 matrix.Matrix33 = Alpha(info) / 255f;
+                //scaled first: libgdiplus ignores a height change when the width stays
+                using (Image scaled = new Bitmap(mark, rect.Size))
                 using (ImageAttributes attributes = new ImageAttributes())
                 {
                     attributes.SetColorMatrix(matrix);
-                    g.DrawImage(mark, rect, 0, 0, mark.Width, mark.Height, GraphicsUnit.Pixel, attributes);
+                    g.DrawImage(scaled, rect, 0, 0, rect.Width, rect.Height, GraphicsUnit.Pixel, attributes);
                 }
             }
         }

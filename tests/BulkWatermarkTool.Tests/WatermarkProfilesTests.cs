@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Xml;
+using BulkWatermarkTool;
+using Xunit;
+
+public class WatermarkProfilesTests : IDisposable
+{
+    readonly string _dir = Path.Combine(Path.GetTempPath(), "profiles" + Guid.NewGuid().ToString("N"));
+
+    public WatermarkProfilesTests()
+    {
+        Directory.CreateDirectory(_dir);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(_dir, true);
+    }
+
+    // as Form1 loads them at start
+    WatermarkProfiles Load(bool nagFlag = false)
+    {
+        WatermarkProfiles profiles = new WatermarkProfiles { AppFolder = _dir };
+        profiles.LoadSettings();
+        profiles.NagFlag = nagFlag;
+        profiles.LoadDefaultProfile();
+        profiles.LoadAllProfiles();
+        return profiles;
+    }
+
+    static WatermarkInfo Profile(string name)
+    {
+        WatermarkInfo info = new WatermarkProfiles().CreateDefaultProfile();
+        info.ProfileName = name;
+        info.WatermarkText = "(c) Tester";
+        info.MarkType = WatermarkType.Image;
+        info.WatermarkPath = "/tmp/logo.png";
+        info.InputPath = "/tmp/in";
+        info.OutputPath = "/tmp/out";
+        info.TextColor = Color.Red;
+        info.BackColor = Color.Blue;
+        info.WatermarkFont = new Font("Arial", 18, FontStyle.Bold);
+        info.FontSizeModifier = 40;
+        info.AutoCalcMargin = false;
+        info.AutoSizeFont = false;
+        info.Margins.Left = 1.5f;
+        info.Margins.Right = 2;
+        info.Margins.Top = 3;
+        info.Margins.Bottom = 4;
+        info.Margins.Unit = WatermarkUnits.Pixel;
+        info.TransparencyPercent = 7;
+        info.ImageSizePercent = 25;
+        info.ShowBackground = true;
+        info.SubFolders = true;
+        info.OverwriteFiles = true;
+        info.ForceAspectRatio = false;
+        info.SetMetaData = true;
+        info.Copyright = "Copyright";
+        info.Author = "Author";
+        info.Comments = "Comments";
+        info.FileTypes = new List<string> { "PNG", "TIFF" };
+        info.Location = WatermarkLocation.Center;
+        return info;
+    }
+
+    [Fact]
+    public void SavedProfileComesBackWithEveryField()
+    {
+        WatermarkInfo saved = Profile("Mine");
+        Load().SaveProfileEntry(saved);
+
+        WatermarkInfo back = Load().FindProfile("Mine");
+
+        Assert.Equal(saved.WatermarkText, back.WatermarkText);
+        Assert.Equal(saved.MarkType, back.MarkType);
+        Assert.Equal(new[] { saved.WatermarkPath, saved.InputPath, saved.OutputPath },
+            new[] { back.WatermarkPath, back.InputPath, back.OutputPath });
+        Assert.Equal(saved.TextColor.ToArgb(), back.TextColor.ToArgb());
+        Assert.Equal(saved.BackColor.ToArgb(), back.BackColor.ToArgb());
+        Assert.Equal(saved.WatermarkFont.Name, back.WatermarkFont.Name);
+        Assert.Equal(18, back.WatermarkFont.Size);
+        Assert.True(back.WatermarkFont.Bold);
+        Assert.Equal(saved.Margins.Left, back.Margins.Left);
+        Assert.Equal(new[] { 2f, 3f, 4f }, new[] { back.Margins.Right, back.Margins.Top, back.Margins.Bottom });
+        Assert.Equal(WatermarkUnits.Pixel, back.Margins.Unit);
+        Assert.Equal(new[] { 7, 25, 40 }, new[] { back.TransparencyPercent, back.ImageSizePercent, (int)back.FontSizeModifier });
+        Assert.Equal(new[] { false, false, true, true, true, false, true },
+            new[] { back.AutoCalcMargin, back.AutoSizeFont, back.ShowBackground, back.SubFolders,
+                back.OverwriteFiles, back.ForceAspectRatio, back.SetMetaData });
+        Assert.Equal(new[] { "Copyright", "Author", "Comments" }, new[] { back.Copyright, back.Author, back.Comments });
+        Assert.Equal(saved.FileTypes, back.FileTypes);
+        Assert.Equal(WatermarkLocation.Center, back.Location);
+    }
+
+    [Fact]
+    public void SavingUnderAnExistingNameReplacesIt()
+    {
+        Load().SaveProfileEntry(Profile("Mine"));
+        WatermarkInfo changed = Profile("Mine");
+        changed.WatermarkText = "changed";
+
+        Load().SaveProfileEntry(changed);
+
+        WatermarkProfiles profiles = Load();
+        Assert.Single(profiles.Profiles);
+        Assert.Equal("changed", profiles.FindProfile("Mine").WatermarkText);
+    }
+
+    [Fact]
+    public void DeletesReachTheFile()
+    {
+        WatermarkProfiles profiles = Load();
+        profiles.SaveProfileEntry(Profile("One"));
+        profiles.SaveProfileEntry(Profile("Two"));
+
+        profiles = Load();
+        profiles.DeleteProfile("One");
+        profiles.SaveProfiles();
+        Assert.Equal(new[] { "Two" }, Load().Profiles.ConvertAll(p => p.ProfileName));
+
+        Load().DeleteAllProfiles();
+        XmlDocument doc = new XmlDocument();
+        doc.Load(Load().ProfileFilePath());
+        Assert.Empty(doc.DocumentElement.SelectNodes("profile"));
+        Assert.Single(doc.DocumentElement.SelectNodes("default_profile"));
+    }
+
+    [Fact]
+    public void DefaultProfileAndLicenceKeySurviveAReload()
+    {
+        WatermarkProfiles profiles = Load();
+        profiles.Settings.LicenseKey = "KEY-1234";
+        profiles.DefaultProfile = Profile("Default");
+        profiles.SaveProfiles();
+
+        WatermarkProfiles back = Load();
+
+        Assert.Equal("KEY-1234", back.Settings.LicenseKey);
+        Assert.Equal("(c) Tester", back.DefaultProfile.WatermarkText);
+        Assert.Equal(WatermarkLocation.Center, back.DefaultProfile.Location);
+    }
+
+    [Fact]
+    public void ProfilesTableListsDefaultThenTheNames()
+    {
+        WatermarkProfiles profiles = Load();
+        profiles.SaveProfileEntry(Profile("One"));
+        profiles.SaveProfileEntry(Profile("Two"));
+
+        var table = Load().ProfilesTable(true);
+
+        Assert.Equal(new object[] { "[Default]", "One", "Two" },
+            new[] { table.Rows[0]["Profile Name"], table.Rows[1]["Profile Name"], table.Rows[2]["Profile Name"] });
+    }
+
+    [Fact]
+    public void NagFlagTurnsMetaDataOffOnLoad()
+    {
+        Load().SaveProfileEntry(Profile("Mine"));
+
+        Assert.False(Load(nagFlag: true).FindProfile("Mine").SetMetaData);
+    }
+}
