@@ -1421,6 +1421,12 @@ namespace BulkWatermarkTool
                 //start with blank _previewForm.profile
                 _profiles.DefaultProfile = _profiles.CreateDefaultProfile();
 
+                //display it, as a selected profile is
+                _watermarkFont = _profiles.DefaultProfile.WatermarkFont;
+                ShowColor();
+                ShowForm();
+                SetFontControl();
+
                 //update data and display
                 UpdateForm();
 
@@ -1442,8 +1448,8 @@ namespace BulkWatermarkTool
                     string.IsNullOrEmpty(_profiles.DefaultProfile.OutputPath))
                 {
                     message = "Please provide an output folder where the watermarked files will be written to";
-                    // Moves the user to the tab with index 4 so the setting can be corrected.
-                    mainTabs.SelectTab(4);
+                    // Moves the user to the File Locations tab so the setting can be corrected.
+                    mainTabs.SelectTab(fileLocationsTabPage);
                     return false;
                 }
                 //no using same folder as input
@@ -1451,7 +1457,7 @@ namespace BulkWatermarkTool
                 {
                     //error
                     message = "Input and output folders cannot be the same";
-                    mainTabs.SelectTab(4);
+                    mainTabs.SelectTab(fileLocationsTabPage);
                     return false;
                 }
 
@@ -1460,7 +1466,7 @@ namespace BulkWatermarkTool
                 {
                     //error
                     message = "Output folder cannot be contained within input folder structure";
-                    mainTabs.SelectTab(4);
+                    mainTabs.SelectTab(fileLocationsTabPage);
                     return false;
                 }
 
@@ -1474,7 +1480,7 @@ namespace BulkWatermarkTool
                     catch (Exception)
                     {
                         message = "Could not create output folder";
-                        mainTabs.SelectTab(4);
+                        mainTabs.SelectTab(fileLocationsTabPage);
                         return false;
                     }
                 }

@@ -39,6 +39,14 @@ namespace BulkWatermarkTool
                 using (Image image = Image.FromFile(inputFile))
                 {
                     ImageFormat format = image.RawFormat;
+                    //libgdiplus crashes writing a loaded TIFF's own tags back, so they are dropped
+                    if (format.Equals(ImageFormat.Tiff))
+                    {
+                        foreach (int id in image.PropertyIdList)
+                        {
+                            image.RemovePropertyItem(id);
+                        }
+                    }
                     Image marked = DrawWatermark(image, info);
                     if (info.SetMetaData)
                     {

@@ -58,7 +58,7 @@ namespace ProductManagement
             {
                 Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
                 string file = thisExe.GetModules()[0].FullyQualifiedName;
-                int pos = file.LastIndexOf('\\');
+                int pos = file.LastIndexOf(Path.DirectorySeparatorChar);
                 if (pos != -1)
                 {
                     return (file.Substring(0, pos));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using BulkWatermarkTool;
 using Xunit;
@@ -114,7 +115,8 @@ public class BatchWatermarkTests : IDisposable
     [Fact]
     public void TiffWrittenWithMetaDataReadsBackItsCopyright()
     {
-        Save("e.tif", ImageFormat.Tiff);
+        // a TIFF with the tags other programs write (white point, chromaticities)
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "photo.tif"), Path.Combine(_in, "e.tif"));
         _profile.SetMetaData = true;
         _profile.Copyright = "(c) Tester";
 
@@ -125,6 +127,30 @@ public class BatchWatermarkTests : IDisposable
         {
             Assert.Equal("(c) Tester\0", Encoding.ASCII.GetString(written.GetPropertyItem(0x8298).Value));
         }
+    }
+
+    [Fact]
+    public void RunButtonRefusesAnOutputFolderItCannotUse()
+    {
+        Form1 form = new Form1();
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        WatermarkProfiles profiles = (WatermarkProfiles)typeof(Form1).GetField("_profiles", flags).GetValue(form);
+        profiles.DefaultProfile = _profile;
+        Func<string, string> validate = output =>
+        {
+            _profile.InputPath = _in;
+            _profile.OutputPath = output;
+            object[] args = { "" };
+            typeof(Form1).GetMethod("ValidateForm", flags).Invoke(form, args);
+            return (string)args[0];
+        };
+
+        Assert.Equal("Please provide an output folder where the watermarked files will be written to", validate(""));
+        Assert.Equal("Input and output folders cannot be the same", validate(_in));
+        Assert.Equal("Output folder cannot be contained within input folder structure", validate(Path.Combine(_in, "out")));
+        Assert.Equal("", validate(_out));
+        Assert.True(Directory.Exists(_out));
+        form.Dispose();
     }
 
     [Fact]
