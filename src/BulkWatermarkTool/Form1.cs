@@ -639,11 +639,13 @@ namespace BulkWatermarkTool
             {
                 WatermarkInfo info = new WatermarkInfo();
 
-                //margins if automatic
-                CalcMargins();
-
-                //capture selected checklistbox items
-                CaptureCheckedListBox();
+                //margins if automatic, and selected checklistbox items, both kept in the profile,
+                //unless ShowForm has yet to show the profile's own
+                if (!IsInShowForm())
+                {
+                    CalcMargins();
+                    CaptureCheckedListBox();
+                }
 
                 //set values from form
                 info.AutoSizeFont = autoSizeFontCheckbox.Checked;

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using BulkWatermarkTool;
 using Xunit;
@@ -162,5 +165,72 @@ public class WatermarkProfilesTests : IDisposable
         Load().SaveProfileEntry(Profile("Mine"));
 
         Assert.False(Load(nagFlag: true).FindProfile("Mine").SetMetaData);
+    }
+}
+
+public class ProfileSelectionTests : IDisposable
+{
+    const BindingFlags Flags = BindingFlags.NonPublic | BindingFlags.Instance;
+    readonly string _dir = Path.Combine(Path.GetTempPath(), "selection" + Guid.NewGuid().ToString("N"));
+    readonly Form1 _form = new Form1();
+    readonly WatermarkProfiles _profiles;
+
+    // Form1 as it stands once loaded, keeping its profiles in a folder of its own
+    public ProfileSelectionTests()
+    {
+        Directory.CreateDirectory(_dir);
+        _profiles = (WatermarkProfiles)typeof(Form1).GetField("_profiles", Flags).GetValue(_form);
+        _profiles.AppFolder = _dir;
+        _profiles.LoadDefaultProfile();
+        typeof(Form1).GetField("_watermarkFont", Flags).SetValue(_form, _profiles.DefaultProfile.WatermarkFont);
+        typeof(Form1).GetMethod("ShowForm", Flags, null, Type.EmptyTypes, null).Invoke(_form, null);
+        typeof(Form1).GetField("_init", Flags).SetValue(_form, true);
+    }
+
+    public void Dispose()
+    {
+        _form.Dispose();
+        Directory.Delete(_dir, true);
+    }
+
+    T Control<T>(string name) where T : Control
+    {
+        return (T)_form.Controls.Find(name, true)[0];
+    }
+
+    void Handle(string handler)
+    {
+        typeof(Form1).GetMethod(handler, Flags).Invoke(_form, new object[] { null, EventArgs.Empty });
+    }
+
+    void Save(string name, WatermarkLocation location, bool subFolders, string leftMargin, params string[] types)
+    {
+        CheckedListBox list = Control<CheckedListBox>("fileTypesCheckListBox");
+        for (int i = 0; i < list.Items.Count; i++)
+        {
+            list.SetItemChecked(i, Array.IndexOf(types, list.Items[i]) >= 0);
+        }
+        Control<ComboBox>("locationCombo").SelectedIndex = (int)location;
+        Control<CheckBox>("subFoldersCheckBox").Checked = subFolders;
+        Control<TextBox>("marginLeftTextBox").Text = leftMargin;
+        Control<TextBox>("profileSaveTextBox").Text = name;
+        Handle("profile_save_Click");
+    }
+
+    [Fact]
+    public void SelectingAProfileShowsAndKeepsItsOwnFileTypesAndMargins()
+    {
+        Save("Alpha", WatermarkLocation.LowerRight, true, "1", "PNG");
+        Save("Beta", WatermarkLocation.UpperLeft, false, "5", "JPG", "JPEG", "PNG", "GIF", "BMP", "TIFF");
+
+        Control<ComboBox>("profileComboBox").Text = "Alpha";
+        Handle("profileComboBox_SelectedIndexChanged");
+
+        Assert.Equal(new[] { "PNG" }, Control<CheckedListBox>("fileTypesCheckListBox").CheckedItems.Cast<string>());
+        Assert.Equal(new[] { "PNG" }, _profiles.DefaultProfile.FileTypes);
+        Assert.Equal(new[] { "PNG" }, _profiles.FindProfile("Alpha").FileTypes);
+        Assert.True(Control<CheckBox>("subFoldersCheckBox").Checked);
+        Assert.Equal("1", Control<TextBox>("marginLeftTextBox").Text);
+        Assert.Equal(1, _profiles.FindProfile("Alpha").Margins.Left);
     }
 }
