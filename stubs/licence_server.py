@@ -1,7 +1,8 @@
 """Stand-in for the maker's licence and update server, which cannot be reached from here.
 
-It serves Links.xml (built from products.json beside this file), a small page for each link,
-and the SOAP operations the program calls. Being a licence server stand-in it refuses every
+It serves Links.xml (built from products.json beside this file: each product's links for every
+version in its link_versions), a small page for each link, and the SOAP operations the program
+calls; GetCurrentVersion answers the product's version. Being a licence server stand-in it refuses every
 licence key (ActivateLicense, GetLicenseType, CompleteActivation) and has no licence files.
 
 Start: python3 stubs/licence_server.py PORT   (binds 127.0.0.1; stop it by its process id)
@@ -35,12 +36,13 @@ def links_xml(base):
            link("License", base + "/licenses/"),
            "</links></settings>"]
     for product in data["products"]:
-        for kind in product["types"]:
-            out.append("<product><name>%s</name><version>%s</version><type>%s</type><links>"
-                       % (escape(product["name"]), escape(product["version"]), escape(kind)))
-            for name in data["links"]:
-                out.append(link(name, "%s/pages/%s/%s" % (base, kind, quote(name))))
-            out.append("</links></product>")
+        for version in product["link_versions"]:
+            for kind in product["types"]:
+                out.append("<product><name>%s</name><version>%s</version><type>%s</type><links>"
+                           % (escape(product["name"]), escape(version), escape(kind)))
+                for name in data["links"]:
+                    out.append(link(name, "%s/pages/%s/%s" % (base, kind, quote(name))))
+                out.append("</links></product>")
     out.append("</root>")
     return "".join(out)
 

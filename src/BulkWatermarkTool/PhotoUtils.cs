@@ -27,7 +27,15 @@ namespace BulkWatermarkTool
         //
         public static void LaunchBrowser(string link)
         {
-            Process.Start(link);
+            //Mono's shell execute can't open a URL on Linux, so there it goes to xdg-open
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + link + "\"");
+            }
+            else
+            {
+                Process.Start(link);
+            }
         }
         //
         // watermark one image file into outputFile, in the source's own format

@@ -241,6 +241,39 @@ public class LicenceTests : IClassFixture<LicenceServer>
     }
 
     [Fact]
+    public void GetProVersionOpensTheServersCreateLicenseLinkWithXdgOpen()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "browser" + Guid.NewGuid().ToString("N"));
+        string opened = Path.Combine(dir, "opened.txt");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + opened + ".part\"; mv \"" + opened + ".part\" \"" + opened + "\"\n");
+        Process.Start("chmod", "+x \"" + Path.Combine(dir, "xdg-open") + "\"").WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+        ProductManagerClient client = Client();
+        client.License = new ProductLicense { ProductName = Product, LicenseType = ProductLicenseType.Free };
+        NagPopup popup = new NagPopup { Manager = client };
+        try
+        {
+            popup.Show();
+            Click(popup, "getProButton");
+            for (int i = 0; i < 100 && !File.Exists(opened); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+
+            Assert.Empty(client.Errors);
+            Assert.Equal(_server.LinksUrl.Replace("Links.xml", "pages/Free/Create%20License"), File.ReadAllText(opened).Trim());
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            popup.Dispose();
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
     public void CancelReturnsFalse()
     {
         NewLicense dialog = Dialog(Client(), "ABCD-1234");
