@@ -83,6 +83,8 @@ namespace FileEncryptionUtilities
                 Properties["Key"] = Convert.ToBase64String(keyGen.Key);
                 Properties["IV"] = Convert.ToBase64String(keyGen.IV);
 
+                keyGen.Dispose();
+
             }
             catch (Exception)
             {

@@ -664,8 +664,9 @@ namespace FileEncryptionUtilities
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Errors.Add(ex.Message);
             }
 
             return doc;
@@ -837,11 +838,13 @@ namespace FileEncryptionUtilities
                     {
                         // can't assume the object is opened...
                         ArchiveFile oRepoFile = null;
+                        long metaDataStart = 0;
 
                         // repeating...
                         do
                         {
                             // load metadata for the file
+                            metaDataStart = _stream.Position;
                             oRepoFile = this.LoadFileMetaData();
 
                             // did it load?
@@ -869,6 +872,12 @@ namespace FileEncryptionUtilities
                             // stop if metadata didn't load - error or EOF
                         } while (oRepoFile != null);
 
+                        // metadata that fails to load before the end of the archive is an error, not the end of its files
+                        if (oRepoFile == null && metaDataStart < _stream.Length)
+                        {
+                            throw new InvalidDataException("The file metadata at offset " + metaDataStart + " could not be read.");
+                        }
+
                         this.Close();
 
                         return command.End();
@@ -881,6 +890,8 @@ namespace FileEncryptionUtilities
                 Errors.Add(ex.Message);
 
             }
+
+            this.Close();
 
             return null;
         }
@@ -964,6 +975,8 @@ namespace FileEncryptionUtilities
 
                     BinaryWriter outCopyWriter = new BinaryWriter(outCopy);
 
+                    bool copied = false;
+
                     if (OpenForReading())
                     {
                         BinaryReader reader = new BinaryReader(_stream);
@@ -1001,17 +1014,22 @@ namespace FileEncryptionUtilities
 
                         reader.Dispose();
 
+                        copied = true;
                     }
 
                     this.Close();
 
                     outCopy.Close();
 
-                    System.IO.File.Delete(this.ArchiveFile);
+                    // the original is replaced only by a complete copy
+                    if (copied)
+                    {
+                        System.IO.File.Delete(this.ArchiveFile);
 
-                    System.IO.File.Move(copyName, this.ArchiveFile);
+                        System.IO.File.Move(copyName, this.ArchiveFile);
 
-                    retVal = true;
+                        retVal = true;
+                    }
                 }
                 
             }

@@ -91,6 +91,22 @@ public class EncryptedArchiveTests : IDisposable
     }
 
     [Fact]
+    public void UnreadableMetadataBeforeTheEndIsAnErrorAndDeleteKeepsTheArchive()
+    {
+        Add("a.txt", "first");
+        Add("b.txt", "second");
+        List<ArchiveFile> files = _archive.ListFiles();
+        byte[] data = File.ReadAllBytes(_archive.ArchiveFile);
+        long second = long.Parse(files[0].Properties["FileOffset"]) + long.Parse(files[0].Properties["EncryptedSize"]);
+        data[second + 16] ^= 0xFF;
+        File.WriteAllBytes(_archive.ArchiveFile, data);
+
+        Assert.Null(_archive.ListFiles());
+        Assert.False(_archive.DeleteFilesFromArchive(new List<string> { files[0].Properties["GUID"] }));
+        Assert.Equal(data, File.ReadAllBytes(_archive.ArchiveFile));
+    }
+
+    [Fact]
     public void MetaDataExportsOneEntryAFile()
     {
         Add("a.txt", "first");
@@ -127,7 +143,7 @@ public class EncryptedArchiveTests : IDisposable
 
         _archive.Password = "wrong";
 
-        Assert.Empty(_archive.ListFiles());
+        Assert.Null(_archive.ListFiles());
     }
 
     [Fact]
