@@ -511,12 +511,13 @@ namespace BulkWatermarkTool
                 //load images in background thread
                 lock (_previewForm) 
                 {
-                    if (inputFolderText.Text.Length > 0)
+                    //the folder ScanForPreview saved, as the text box belongs to the form's thread
+                    if (_currentFolder.Length > 0)
                     {
                         //empty preview
                         search = new ImageSearch();
                         //search fills search class, which is passed to preview
-                        search.FindImage(inputFolderText.Text,
+                        search.FindImage(_currentFolder,
                             GetFileTypes(),
                             _profiles.DefaultProfile.SubFolders);
 
@@ -537,12 +538,22 @@ namespace BulkWatermarkTool
                 NewError("Exception in DoScanForPreview():"+ex.Message);
             }
 
-            //show current image
-            PreviewWatermark();
+            try
+            {
+                //on the form's thread, show current image
+                Invoke((MethodInvoker)delegate
+                {
+                    PreviewWatermark();
 
-            // Hides the scanning indicator that ScanForPreview made visible before starting the
-            // thread.
-            toolStripStatusLabel1.Visible = false;
+                    // Hides the scanning indicator that ScanForPreview made visible before starting the
+                    // thread.
+                    toolStripStatusLabel1.Visible = false;
+                });
+            }
+            catch (Exception ex)
+            {
+                NewError("Exception in DoScanForPreview():"+ex.Message);
+            }
 
         }
         //
@@ -1490,6 +1501,7 @@ namespace BulkWatermarkTool
             catch (Exception ex)
             {
                 NewError("Exception in ValidateForm(): " + ex.Message);
+                return false;
             }
 
             return true;
@@ -2061,11 +2073,11 @@ namespace BulkWatermarkTool
                 string latestLicense = _product.CheckForUpdates();
 
                 //convert to compariable values 1.3.1 from x.x.x
-                float latestVersion = (float)Convert.ToDouble(latestLicense);
-                // Both versions are compared as plain decimal numbers, so the server must return
-                // the same short "major.last" form that GetProductVersion builds. For example,
-                // "1.43" is newer than "1.42".
-                float currentVersion = (float)Convert.ToDouble(GetProductVersion());
+                Version latestVersion = new Version(latestLicense);
+                // Both versions are compared part by part, so the server must return the same
+                // short "major.last" form that GetProductVersion builds. For example, "1.10" is
+                // newer than "1.9".
+                Version currentVersion = new Version(GetProductVersion());
 
                 //compare
                 if(latestVersion > currentVersion)

@@ -33,13 +33,6 @@ namespace BulkWatermarkTool
         //
         public void PreviewCurrentImage(WatermarkInfo info)
         {
-            //Form1 calls from its scanning thread
-            if (InvokeRequired)
-            {
-                BeginInvoke(new Action<WatermarkInfo>(PreviewCurrentImage), info);
-                return;
-            }
-
             _info = info;
             if (FoundImages == null || FoundImages.Count == 0)
             {

@@ -583,7 +583,7 @@ namespace BulkWatermarkTool
                 // WatermarkInfo default.
                 info.TransparencyPercent = Convert.ToInt32(GetProfileNodeValue(node, "transparency_percent"));
                 info.ImageSizePercent = Convert.ToInt32(GetProfileNodeValue(node, "image_size_percent"));
-                info.FontSizeModifier = Convert.ToInt32(GetProfileNodeValue(node, "font_size_modifier"));
+                info.FontSizeModifier = (float)Convert.ToDouble(GetProfileNodeValue(node, "font_size_modifier"));
                 //optional retrieval of this flag
                 try
                 {

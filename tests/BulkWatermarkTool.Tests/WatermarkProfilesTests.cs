@@ -46,7 +46,7 @@ public class WatermarkProfilesTests : IDisposable
         info.TextColor = Color.Red;
         info.BackColor = Color.Blue;
         info.WatermarkFont = new Font("Arial", 18, FontStyle.Bold);
-        info.FontSizeModifier = 40;
+        info.FontSizeModifier = 40.5f;
         info.AutoCalcMargin = false;
         info.AutoSizeFont = false;
         info.Margins.Left = 1.5f;
@@ -89,7 +89,7 @@ public class WatermarkProfilesTests : IDisposable
         Assert.Equal(saved.Margins.Left, back.Margins.Left);
         Assert.Equal(new[] { 2f, 3f, 4f }, new[] { back.Margins.Right, back.Margins.Top, back.Margins.Bottom });
         Assert.Equal(WatermarkUnits.Pixel, back.Margins.Unit);
-        Assert.Equal(new[] { 7, 25, 40 }, new[] { back.TransparencyPercent, back.ImageSizePercent, (int)back.FontSizeModifier });
+        Assert.Equal(new[] { 7, 25, 40.5f }, new[] { back.TransparencyPercent, back.ImageSizePercent, back.FontSizeModifier });
         Assert.Equal(new[] { false, false, true, true, true, false, true },
             new[] { back.AutoCalcMargin, back.AutoSizeFont, back.ShowBackground, back.SubFolders,
                 back.OverwriteFiles, back.ForceAspectRatio, back.SetMetaData });
@@ -232,5 +232,31 @@ public class ProfileSelectionTests : IDisposable
         Assert.True(Control<CheckBox>("subFoldersCheckBox").Checked);
         Assert.Equal("1", Control<TextBox>("marginLeftTextBox").Text);
         Assert.Equal(1, _profiles.FindProfile("Alpha").Margins.Left);
+    }
+
+    [Fact]
+    public void ScanningAFolderPreviewsItsFirstImageFromTheFormsThread()
+    {
+        PhotoUtilsTests.Black().Save(Path.Combine(_dir, "a.png"), System.Drawing.Imaging.ImageFormat.Png);
+        IntPtr window = _form.Handle;
+        typeof(Form1).GetMethod("ShowPreviewForm", Flags).Invoke(_form, null);
+        Control<TextBox>("inputFolderText").Text = _dir;
+        PreviewForm preview = (PreviewForm)typeof(Form1).GetField("_previewForm", Flags).GetValue(_form);
+        PictureBox picture = (PictureBox)preview.Controls.Find("previewPictureBox", true)[0];
+        ToolStripItem scanning = (ToolStripItem)typeof(Form1).GetField("toolStripStatusLabel1", Flags).GetValue(_form);
+        int errors = _form.Errors.Count;
+        int hiddenOn = 0;
+        scanning.VisibleChanged += (sender, e) => hiddenOn = scanning.Available ? 0 : System.Threading.Thread.CurrentThread.ManagedThreadId;
+
+        typeof(Form1).GetMethod("ScanForPreview", Flags).Invoke(_form, new object[] { true });
+        for (DateTime end = DateTime.Now.AddSeconds(10); (picture.Image == null || hiddenOn == 0) && DateTime.Now < end; )
+        {
+            Application.DoEvents();
+        }
+
+        Assert.Empty(_form.Errors.Skip(errors));
+        Assert.Equal(new Size(400, 300), picture.Image.Size);
+        Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, hiddenOn);
+        preview.Dispose();
     }
 }
