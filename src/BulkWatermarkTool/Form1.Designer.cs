@@ -65,7 +65,7 @@ namespace BulkWatermarkTool
             this.inputFolderButton = new System.Windows.Forms.Button();
             this.subFoldersCheckBox = new System.Windows.Forms.CheckBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.forceAspectCheckBox = new System.Windows.Forms.TabPage();
+            this.watermarkTabPage = new System.Windows.Forms.TabPage();
             this.watermarkTextLabel = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
             this.label18 = new System.Windows.Forms.Label();
@@ -138,7 +138,7 @@ namespace BulkWatermarkTool
             this.profilesTabPage.SuspendLayout();
             this.metadataTabPage.SuspendLayout();
             this.fileLocationsTabPage.SuspendLayout();
-            this.forceAspectCheckBox.SuspendLayout();
+            this.watermarkTabPage.SuspendLayout();
             this.imageGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imageSizeTrackBar)).BeginInit();
             this.groupBox6.SuspendLayout();
@@ -244,7 +244,7 @@ namespace BulkWatermarkTool
             this.mainTabs.Controls.Add(this.profilesTabPage);
             this.mainTabs.Controls.Add(this.metadataTabPage);
             this.mainTabs.Controls.Add(this.fileLocationsTabPage);
-            this.mainTabs.Controls.Add(this.forceAspectCheckBox);
+            this.mainTabs.Controls.Add(this.watermarkTabPage);
             this.mainTabs.Controls.Add(this.tabPage3);
             this.mainTabs.Controls.Add(this.tabPage6);
             this.mainTabs.Controls.Add(this.messagesTabPage);
@@ -529,29 +529,29 @@ namespace BulkWatermarkTool
             this.groupBox3.TabIndex = 22;
             this.groupBox3.TabStop = false;
             // 
-            // forceAspectCheckBox
+            // watermarkTabPage
             // 
-            this.forceAspectCheckBox.Controls.Add(this.aspectGroupBox);
-            this.forceAspectCheckBox.Controls.Add(this.watermarkTextLabel);
-            this.forceAspectCheckBox.Controls.Add(this.label19);
-            this.forceAspectCheckBox.Controls.Add(this.label18);
-            this.forceAspectCheckBox.Controls.Add(this.imageGroupBox);
-            this.forceAspectCheckBox.Controls.Add(this.watermarkImageFileButton);
-            this.forceAspectCheckBox.Controls.Add(this.watermarkTypeCombo);
-            this.forceAspectCheckBox.Controls.Add(this.groupBox6);
-            this.forceAspectCheckBox.Controls.Add(this.groupBox5);
-            this.forceAspectCheckBox.Controls.Add(this.groupBox1);
-            this.forceAspectCheckBox.Controls.Add(this.watermarkText);
-            this.forceAspectCheckBox.Controls.Add(this.label3);
-            this.forceAspectCheckBox.Controls.Add(this.locationCombo);
-            this.forceAspectCheckBox.Controls.Add(this.currentColorBox);
-            this.forceAspectCheckBox.Location = new System.Drawing.Point(4, 32);
-            this.forceAspectCheckBox.Name = "forceAspectCheckBox";
-            this.forceAspectCheckBox.Padding = new System.Windows.Forms.Padding(3);
-            this.forceAspectCheckBox.Size = new System.Drawing.Size(760, 253);
-            this.forceAspectCheckBox.TabIndex = 1;
-            this.forceAspectCheckBox.Text = "Watermark";
-            this.forceAspectCheckBox.UseVisualStyleBackColor = true;
+            this.watermarkTabPage.Controls.Add(this.aspectGroupBox);
+            this.watermarkTabPage.Controls.Add(this.watermarkTextLabel);
+            this.watermarkTabPage.Controls.Add(this.label19);
+            this.watermarkTabPage.Controls.Add(this.label18);
+            this.watermarkTabPage.Controls.Add(this.imageGroupBox);
+            this.watermarkTabPage.Controls.Add(this.watermarkImageFileButton);
+            this.watermarkTabPage.Controls.Add(this.watermarkTypeCombo);
+            this.watermarkTabPage.Controls.Add(this.groupBox6);
+            this.watermarkTabPage.Controls.Add(this.groupBox5);
+            this.watermarkTabPage.Controls.Add(this.groupBox1);
+            this.watermarkTabPage.Controls.Add(this.watermarkText);
+            this.watermarkTabPage.Controls.Add(this.label3);
+            this.watermarkTabPage.Controls.Add(this.locationCombo);
+            this.watermarkTabPage.Controls.Add(this.currentColorBox);
+            this.watermarkTabPage.Location = new System.Drawing.Point(4, 32);
+            this.watermarkTabPage.Name = "watermarkTabPage";
+            this.watermarkTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.watermarkTabPage.Size = new System.Drawing.Size(760, 253);
+            this.watermarkTabPage.TabIndex = 1;
+            this.watermarkTabPage.Text = "Watermark";
+            this.watermarkTabPage.UseVisualStyleBackColor = true;
             // 
             // watermarkTextLabel
             // 
@@ -1269,8 +1269,8 @@ namespace BulkWatermarkTool
             this.metadataTabPage.PerformLayout();
             this.fileLocationsTabPage.ResumeLayout(false);
             this.fileLocationsTabPage.PerformLayout();
-            this.forceAspectCheckBox.ResumeLayout(false);
-            this.forceAspectCheckBox.PerformLayout();
+            this.watermarkTabPage.ResumeLayout(false);
+            this.watermarkTabPage.PerformLayout();
             this.imageGroupBox.ResumeLayout(false);
             this.imageGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imageSizeTrackBar)).EndInit();
@@ -1316,7 +1316,7 @@ namespace BulkWatermarkTool
         private System.Windows.Forms.PictureBox backgroundColorBox;
         private System.Windows.Forms.TabControl mainTabs;
         private System.Windows.Forms.TabPage fileLocationsTabPage;
-        private System.Windows.Forms.TabPage forceAspectCheckBox;
+        private System.Windows.Forms.TabPage watermarkTabPage;
         private System.Windows.Forms.RadioButton bkTransparentButton;
         private System.Windows.Forms.RadioButton bkColorButton;
         private System.Windows.Forms.TabPage tabPage4;
