@@ -849,7 +849,7 @@ namespace BulkWatermarkTool
                 if (watermarkTypeCombo.SelectedIndex >= 0)
                 {
                     //a value is selected
-                    if (watermarkTypeCombo.SelectedIndex == 1)
+                    if (watermarkTypeCombo.SelectedIndex == (int)WatermarkType.Image)
                     {
                         //image path
                         watermarkText.Text = _profiles.DefaultProfile.WatermarkPath;
@@ -1675,7 +1675,7 @@ namespace BulkWatermarkTool
         {
             // Index 0 shows the text layout. Any other index, including no selection, shows the
             // image layout.
-            if (watermarkTypeCombo.SelectedIndex == 0)
+            if (watermarkTypeCombo.SelectedIndex == (int)WatermarkType.Text)
             {
                 //text watermark
                 currentColorBox.Visible = true;
@@ -2070,10 +2070,10 @@ namespace BulkWatermarkTool
             try
             {
                 //get latest ave
-                string latestLicense = _product.CheckForUpdates();
+                string latestVersionText = _product.CheckForUpdates();
 
                 //convert to compariable values 1.3.1 from x.x.x
-                Version latestVersion = new Version(latestLicense);
+                Version latestVersion = new Version(latestVersionText);
                 // Both versions are compared part by part, so the server must return the same
                 // short "major.last" form that GetProductVersion builds. For example, "1.10" is
                 // newer than "1.9".
@@ -2082,7 +2082,7 @@ namespace BulkWatermarkTool
                 //compare
                 if(latestVersion > currentVersion)
                 {
-                    if (MessageBox.Show("There is a newer version " + latestLicense + " available for download. Do you wish to visit the download page?",
+                    if (MessageBox.Show("There is a newer version " + latestVersionText + " available for download. Do you wish to visit the download page?",
                         "Newer Version Found", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         //show onlin "Download Page" link from Product Links
