@@ -332,11 +332,11 @@ namespace BulkWatermarkTool
         {
             try
             {
-                foreach (XmlNode getNode in node.ChildNodes)
+                foreach (XmlNode childNode in node.ChildNodes)
                 {
-                    if (nodeName == getNode.Name)
+                    if (nodeName == childNode.Name)
                     {
-                        return getNode.InnerText;
+                        return childNode.InnerText;
                     }
                 }
             }
@@ -484,9 +484,9 @@ namespace BulkWatermarkTool
 
                     if (info.FileTypes != null)
                     {
-                        foreach (string getFile in info.FileTypes)
+                        foreach (string fileType in info.FileTypes)
                         {
-                            AddField(ref fileTypeNode, "type", getFile);
+                            AddField(ref fileTypeNode, "type", fileType);
                         }
                     }
                 }
@@ -691,11 +691,11 @@ namespace BulkWatermarkTool
                     //get all file types
 
                     info.FileTypes = new List<string>();
-                    foreach (XmlNode getNode in node.ChildNodes)
+                    foreach (XmlNode childNode in node.ChildNodes)
                     {
-                        if (getNode.Name == "file_types")
+                        if (childNode.Name == "file_types")
                         {
-                            foreach (XmlNode fileNode in getNode.ChildNodes)
+                            foreach (XmlNode fileNode in childNode.ChildNodes)
                             {
                                 if (fileNode.Name == "type")
                                 {
