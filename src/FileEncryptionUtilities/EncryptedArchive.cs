@@ -419,10 +419,10 @@ namespace FileEncryptionUtilities
 
                         if (encryptedBuffer != null)
                         {
-                            bw.Write((int)encryptedXml.Length);
-                            bw.Write((int)theXml.InnerXml.Length);
-                            bw.Write((int)encryptedBuffer.Length);
-                            bw.Write((int)int.Parse(destRepoFile.Properties["Size"]));
+                            bw.Write(encryptedXml.Length);
+                            bw.Write(theXml.InnerXml.Length);
+                            bw.Write(encryptedBuffer.Length);
+                            bw.Write(int.Parse(destRepoFile.Properties["Size"]));
 
                             bw.Write(encryptedXml);
                             bw.Write(encryptedBuffer);
@@ -996,8 +996,8 @@ namespace FileEncryptionUtilities
 
 
                                 // write metadata
-                                outCopyWriter.Write((int)encryptedXml.Length);
-                                outCopyWriter.Write((int)theXml.InnerXml.Length);
+                                outCopyWriter.Write(encryptedXml.Length);
+                                outCopyWriter.Write(theXml.InnerXml.Length);
                                 outCopyWriter.Write(int.Parse(oFile.Properties["EncryptedSize"]));
                                 outCopyWriter.Write(int.Parse(oFile.Properties["Size"]));
 
